@@ -29,6 +29,7 @@ namespace HostSideAdapters
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                throw;
             }
         }
 
