@@ -37,8 +37,7 @@ namespace HostSideAdapters
         {
             INativeHandleContract wpfUIContractHandle =
                 wpfAddInContract.GetAddInUI(CollectionAdapters.ToIListContract(items, ItemInfoHostAdapter.ViewToContractAdapter, ItemInfoHostAdapter.ContractToViewAdapter), language);
-            FrameworkElement wpfUIView = FrameworkElementAdapters.ContractToViewAdapter(wpfUIContractHandle);
-            return wpfUIView;
+            return FrameworkElementAdapters.ContractToViewAdapter(wpfUIContractHandle);
         }
     }
     public class ItemInfoContractToViewHostAdapter : DataInfo
